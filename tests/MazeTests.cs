@@ -30,7 +30,7 @@ public class MazeTests
     [Fact]
     public void GenerationLeavesAPerfectMazeUnderTheCamera()
     {
-        GameScene scene = GameScene.Build(6, 4, 7);
+        GameScene scene = GameScene.Build(6, 4, 7, false);
         Engine.Run(1.5f);
 
         HashSet<(int, int)> walls = Walls(scene.Maze);
