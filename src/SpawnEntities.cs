@@ -41,10 +41,8 @@ public class SpawnEntities : MonoBehaviour
             randomIndex = Random.Range(0, _mazeGenerator.GetComponent<MazeGenerator>().generatedCells.Count);
             int cell = _mazeGenerator.GetComponent<MazeGenerator>().generatedCells[randomIndex];
             int row = cell / (int)MazeGenerator._mazeWidth;
-            // Uses a 5-unit step, half the exit/trap spacing. Cell 0 maps to (2.5, 2.5) before the
-            // offset.
-            posX = (cell % (int)MazeGenerator._mazeWidth) * 5 + 2.5f;
-            posZ = (row) * 5 + 2.5f;
+            posX = ((cell % (int)MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
+            posZ = ((row) * 5 + 2.5f) * 2;
         }while(Vector3.Distance(new Vector3(posX, 0, posZ) + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, minSpawnDistance) <= 15);
         Vector3 position = new Vector3(posX, 0, posZ);
         enemy = Instantiate(_enemyPrefab, position + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, Quaternion.identity);

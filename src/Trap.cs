@@ -14,6 +14,7 @@ public class Trap : MonoBehaviour
     void Start()
     {
         unit = FindObjectOfType<Unit>();
+        initSpeed = Unit.speed;
         mainMenu_PlayController = FindObjectOfType<MainMenu_PlayController>();
     }
 

@@ -12,6 +12,9 @@ public class MazeTests
         .Select(edge => edge.transform.position - maze.mazeOffset)
         .Select(node => (Mathf.RoundToInt(node.x / 5), Mathf.RoundToInt(node.z / 5))).ToHashSet();
 
+    /// <summary>Whether node (i, j) can be walked on: it is no corner, and no wall stands on it.</summary>
+    public static bool Open(HashSet<(int, int)> walls, int i, int j) => (i % 2 == 1 || j % 2 == 1) && !walls.Contains((i, j));
+
     /// <summary>How many cell centres can be reached from the centre of cell 0, stepping from node to node.</summary>
     public static int CellsReached(System.Func<int, int, bool> walkable)
     {
@@ -37,7 +40,7 @@ public class MazeTests
         int border = walls.Count(node => node.Item1 % 12 == 0 || node.Item2 % 8 == 0);
         Assert.Equal(2 * 6 + 2 * 4, border);
         Assert.Equal(6 * 4 - 1, 5 * 4 + 6 * 3 - (walls.Count - border));
-        Assert.Equal(6 * 4, CellsReached((i, j) => (i % 2 == 1 || j % 2 == 1) && !walls.Contains((i, j))));
+        Assert.Equal(6 * 4, CellsReached((i, j) => Open(walls, i, j)));
         Assert.Equal(new Vector3(0, 60, 0), scene.LoadingCamera.transform.position);
         Assert.Equal(Quaternion.Euler(90, 0, 0), scene.LoadingCamera.transform.rotation);
     }
