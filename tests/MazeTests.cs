@@ -44,4 +44,17 @@ public class MazeTests
         Assert.Equal(new Vector3(0, 60, 0), scene.LoadingCamera.transform.position);
         Assert.Equal(Quaternion.Euler(90, 0, 0), scene.LoadingCamera.transform.rotation);
     }
+
+    [Fact]
+    public void AMazeStartedAfterTheResetHasNoCellsNorWallsAndEnds()
+    {
+        GameScene scene = GameScene.Build(6, 4, 7, false);
+        MazeGenerator.ResetMazeParameters();
+        Engine.Run(2.5f);
+
+        Assert.Empty(Object.FindObjectsOfType<Edge>());
+        Assert.Empty(scene.Maze.generatedCells);
+        // Spawning, which turns the light off first, only begins once generation has ended.
+        Assert.False(scene.Maze.directionalLight.activeSelf);
+    }
 }
