@@ -100,8 +100,11 @@ namespace UnityEngine
 
         internal static void Destroy(Object obj) => doomed.Add(obj);
 
-        /// <summary>Copies the object with its components and their fields; references to its own parts point at the copy's.</summary>
-        internal static T Copy<T>(T original) where T : Object
+        /// <summary>
+        /// Copies the object with its components and their fields, references to its own parts pointing at the copy's,
+        /// places the copy where asked and puts it into the scene.
+        /// </summary>
+        internal static T Copy<T>(T original, Vector3? position = null, Quaternion? rotation = null) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
             GameObject copy = new GameObject(source.name + "(Clone)", false) { tag = source.tag };
@@ -116,6 +119,8 @@ namespace UnityEngine
                         object value = field.GetValue(component);
                         field.SetValue(map[component], value != null && map.TryGetValue(value, out object own) ? own : value);
                     }
+            copy.transform.position = position ?? copy.transform.position;
+            copy.transform.rotation = rotation ?? copy.transform.rotation;
             Enter(copy);
             return (T)map[original];
         }

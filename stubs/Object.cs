@@ -14,14 +14,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => Engine.Copy(original);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Engine.Copy(original);
-            Transform transform = (copy as GameObject ?? (copy as Component).gameObject).transform;
-            transform.position = position;
-            transform.rotation = rotation;
-            return copy;
-        }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Engine.Copy(original, position, rotation);
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
 
