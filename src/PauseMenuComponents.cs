@@ -53,6 +53,8 @@ public class PauseMenuComponents : MonoBehaviour
 
     public void MainMenu()
     {
+        // The time scale outlives the scene load, so the pause's zero is undone first.
+        Time.timeScale = 1;
         // The scene is loaded by name, so it has to be listed in the build settings.
         SceneManager.LoadScene("MainMenu");
     }

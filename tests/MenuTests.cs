@@ -50,6 +50,7 @@ public class MenuTests
         Escape();
         Assert.True(scene.Click("MainMenu"));
         Assert.Equal("MainMenu", Engine.SceneAsked);
+        Assert.Equal(1, Time.timeScale);
         Assert.False(Engine.QuitAsked);
         Assert.True(scene.Click("ToDesktop"));
         Assert.True(Engine.QuitAsked);
