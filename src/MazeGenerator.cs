@@ -92,7 +92,7 @@ public class MazeGenerator : MonoBehaviour
     IEnumerator SpawnEntitiesInMaze()
     {
         // Give the maze objects time to initialize
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         
         // Spawn order is exit, traps, then player. The enemy comes one second later and only when
         // enableEnemy is set.
@@ -104,7 +104,7 @@ public class MazeGenerator : MonoBehaviour
             _spawnEntity.SpawnTraps();
             _spawnEntity.SpawnPlayerInMaze();
 
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             if(enableEnemy){
                 _spawnEntity.SpawnEnemyInMaze();
             }

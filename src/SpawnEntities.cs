@@ -38,14 +38,14 @@ public class SpawnEntities : MonoBehaviour
         // Retries until the spot is more than 15 units from the origin, the player's start. The
         // loop only ends if such a cell has been generated.
         do{
-            randomIndex = Random.Range(0, _mazeGenerator.GetComponent<MazeGenerator>().generatedCells.Count);
-            int cell = _mazeGenerator.GetComponent<MazeGenerator>().generatedCells[randomIndex];
-            int row = cell / (int)MazeGenerator._mazeWidth;
-            posX = ((cell % (int)MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
-            posZ = ((row) * 5 + 2.5f) * 2;
-        }while(Vector3.Distance(new Vector3(posX, 0, posZ) + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, minSpawnDistance) <= 15);
+            randomIndex = Random.Range(0, _mazeGenerator.generatedCells.Count);
+            int cell = _mazeGenerator.generatedCells[randomIndex];
+            int row = cell / MazeGenerator._mazeWidth;
+            posX = ((cell % MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
+            posZ = (row * 5 + 2.5f) * 2;
+        }while(Vector3.Distance(new Vector3(posX, 0, posZ) + _mazeGenerator.mazeOffset, minSpawnDistance) <= 15);
         Vector3 position = new Vector3(posX, 0, posZ);
-        enemy = Instantiate(_enemyPrefab, position + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, Quaternion.identity);
+        enemy = Instantiate(_enemyPrefab, position + _mazeGenerator.mazeOffset, Quaternion.identity);
     }
 
     public void SpawnExitInMaze()
@@ -57,16 +57,16 @@ public class SpawnEntities : MonoBehaviour
         Vector3 minSpawnDistance = new Vector3(0f, 1, 0f);
         // Retries until the exit is more than 15 units from (0, 1, 0).
         do{
-            randomIndex = Random.Range(0, _mazeGenerator.GetComponent<MazeGenerator>().generatedCells.Count);
-            int cell = _mazeGenerator.GetComponent<MazeGenerator>().generatedCells[randomIndex];
-            int row = cell / (int)MazeGenerator._mazeWidth;
+            randomIndex = Random.Range(0, _mazeGenerator.generatedCells.Count);
+            int cell = _mazeGenerator.generatedCells[randomIndex];
+            int row = cell / MazeGenerator._mazeWidth;
             // Centre of a 10-unit cell: (col * 5 + 2.5) * 2. With width 11, cell 0 gives (5, 5),
             // which becomes (-50, -50) after the (-55, 0, -55) offset.
-            posX = ((cell % (int)MazeGenerator._mazeWidth) * 5 + 2.5f)*2;
-            posZ = ((row) * 5 + 2.5f)*2;
-        }while(Vector3.Distance(new Vector3(posX, -0.05f, posZ) + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, minSpawnDistance) <= 15);
+            posX = ((cell % MazeGenerator._mazeWidth) * 5 + 2.5f)*2;
+            posZ = (row * 5 + 2.5f)*2;
+        }while(Vector3.Distance(new Vector3(posX, -0.05f, posZ) + _mazeGenerator.mazeOffset, minSpawnDistance) <= 15);
         Vector3 position = new Vector3(posX, -0.05f, posZ);
-        Instantiate(_exitIndicatorPrefab, position + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, Quaternion.Euler(0, -50, 0));
+        Instantiate(_exitIndicatorPrefab, position + _mazeGenerator.mazeOffset, Quaternion.Euler(0, -50, 0));
 
     }
 
@@ -89,17 +89,17 @@ public class SpawnEntities : MonoBehaviour
         HashSet<Vector3> spawnedPositions = new HashSet<Vector3>(); // To track unique positions
         do
         {
-            randomIndex = Random.Range(0, _mazeGenerator.GetComponent<MazeGenerator>().generatedCells.Count);
-            int cell = _mazeGenerator.GetComponent<MazeGenerator>().generatedCells[randomIndex];
-            int row = cell / (int)MazeGenerator._mazeWidth;
-            posX = ((cell % (int)MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
-            posZ = ((row) * 5 + 2.5f) * 2;
+            randomIndex = Random.Range(0, _mazeGenerator.generatedCells.Count);
+            int cell = _mazeGenerator.generatedCells[randomIndex];
+            int row = cell / MazeGenerator._mazeWidth;
+            posX = ((cell % MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
+            posZ = (row * 5 + 2.5f) * 2;
 
             Vector3 position = new Vector3(posX, 1f, posZ);
 
             if (!spawnedPositions.Contains(position))
             {
-                item = Instantiate(_pickableTrap, position + _mazeGenerator.GetComponent<MazeGenerator>().mazeOffset, Quaternion.identity);
+                item = Instantiate(_pickableTrap, position + _mazeGenerator.mazeOffset, Quaternion.identity);
                 list.Insert(counter, item);
 
                 spawnedPositions.Add(position);
