@@ -33,7 +33,7 @@ public class GameOverController : MonoBehaviour
     {
         Cursor.lockState = enable ? CursorLockMode.None : CursorLockMode.Locked;
         Cursor.visible = enable;
-        playerController.rotateCamera = enable ? false : true;
+        playerController.rotateCamera = !enable;
 
         if (enable == true)
         {

@@ -8,37 +8,37 @@ using UnityEngine;
 /// </summary>
 public class MazeGenerator : MonoBehaviour
 {
-    [HeaderAttribute("Maze Parameters")]
+    [Header("Maze Parameters")]
     [SerializeField] public static int _mazeWidth = 11;
     [SerializeField] public static int _mazeDepth = 11;
 
-    [HeaderAttribute("Light")]
+    [Header("Light")]
     [SerializeField] public GameObject directionalLight;
 
-    [HeaderAttribute("Maze Prefabs")]
+    [Header("Maze Prefabs")]
     [SerializeField] private Edge _edgePrefab;
     [SerializeField] private GameObject _floorPrefab;
     [SerializeField] private GameObject _pillarPrefab;
 
-    [HeaderAttribute("Floor Set 1")]
+    [Header("Floor Set 1")]
     [SerializeField] private GameObject _floorPrefab1;
     [SerializeField] private GameObject _floorPrefab2;
     [SerializeField] private GameObject _floorPrefab3;
     [SerializeField] private GameObject _floorPrefab4;
 
-    [HeaderAttribute("Floor Set 2")]
+    [Header("Floor Set 2")]
     [SerializeField] private GameObject _floorPrefab5;
     [SerializeField] private GameObject _floorPrefab6;
     [SerializeField] private GameObject _floorPrefab7;
     [SerializeField] private GameObject _floorPrefab8;
 
-    [HeaderAttribute("Wall Set 1")]
+    [Header("Wall Set 1")]
     [SerializeField] private Edge _edgePrefab1;
     [SerializeField] private Edge _edgePrefab2;
     [SerializeField] private Edge _edgePrefab3;
     [SerializeField] private Edge _edgePrefab4;
 
-    [HeaderAttribute("Game Options")]
+    [Header("Game Options")]
     [SerializeField] private bool enableEnemy = false;
 
     /// <summary>

@@ -76,7 +76,7 @@ public class PauseMenuController : MonoBehaviour
         _PauseMenu.SetActive(enable);
         Cursor.lockState = enable ? CursorLockMode.None : CursorLockMode.Locked;
         Cursor.visible = enable;
-        playerController.rotateCamera = enable ? false : true;
+        playerController.rotateCamera = !enable;
     }
 
     public bool IsPaused()

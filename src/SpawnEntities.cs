@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class SpawnEntities : MonoBehaviour
 {
-    [HeaderAttribute("Entity Prefabs")]
+    [Header("Entity Prefabs")]
     [SerializeField] public GameObject _playerPrefab;
     [SerializeField] public GameObject _enemyPrefab;
     [SerializeField] public GameObject _startIndicatorPrefab;
