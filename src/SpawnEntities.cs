@@ -34,7 +34,7 @@ public class SpawnEntities : MonoBehaviour
 
         float posX, posZ;
         int randomIndex = 0;
-        Vector3 minSpawnDistance = new Vector3(0f, 0, 0f);
+        Vector3 playerStart = new Vector3(0f, 0, 0f);
         // Retries until the spot is more than 15 units from the origin, the player's start. The
         // loop only ends if such a cell has been generated.
         do{
@@ -43,7 +43,7 @@ public class SpawnEntities : MonoBehaviour
             int row = cell / MazeGenerator._mazeWidth;
             posX = ((cell % MazeGenerator._mazeWidth) * 5 + 2.5f) * 2;
             posZ = (row * 5 + 2.5f) * 2;
-        }while(Vector3.Distance(new Vector3(posX, 0, posZ) + _mazeGenerator.mazeOffset, minSpawnDistance) <= 15);
+        }while(Vector3.Distance(new Vector3(posX, 0, posZ) + _mazeGenerator.mazeOffset, playerStart) <= 15);
         Vector3 position = new Vector3(posX, 0, posZ);
         enemy = Instantiate(_enemyPrefab, position + _mazeGenerator.mazeOffset, Quaternion.identity);
     }
@@ -54,7 +54,7 @@ public class SpawnEntities : MonoBehaviour
         
         float posX, posZ;
         int randomIndex = 0;
-        Vector3 minSpawnDistance = new Vector3(0f, 1, 0f);
+        Vector3 playerStart = new Vector3(0f, 1, 0f);
         // Retries until the exit is more than 15 units from (0, 1, 0).
         do{
             randomIndex = Random.Range(0, _mazeGenerator.generatedCells.Count);
@@ -64,14 +64,14 @@ public class SpawnEntities : MonoBehaviour
             // which becomes (-50, -50) after the (-55, 0, -55) offset.
             posX = ((cell % MazeGenerator._mazeWidth) * 5 + 2.5f)*2;
             posZ = (row * 5 + 2.5f)*2;
-        }while(Vector3.Distance(new Vector3(posX, -0.05f, posZ) + _mazeGenerator.mazeOffset, minSpawnDistance) <= 15);
+        }while(Vector3.Distance(new Vector3(posX, -0.05f, posZ) + _mazeGenerator.mazeOffset, playerStart) <= 15);
         Vector3 position = new Vector3(posX, -0.05f, posZ);
         Instantiate(_exitIndicatorPrefab, position + _mazeGenerator.mazeOffset, Quaternion.Euler(0, -50, 0));
 
     }
 
     public void SpawnTraps(){
-        List<GameObject> list = new List<GameObject>();
+        List<GameObject> spawnedTraps = new List<GameObject>();
 
         _mazeGenerator = FindAnyObjectByType<MazeGenerator>();
 
@@ -100,7 +100,7 @@ public class SpawnEntities : MonoBehaviour
             if (!spawnedPositions.Contains(position))
             {
                 item = Instantiate(_pickableTrap, position + _mazeGenerator.mazeOffset, Quaternion.identity);
-                list.Insert(counter, item);
+                spawnedTraps.Insert(counter, item);
 
                 spawnedPositions.Add(position);
                 counter++;

@@ -22,13 +22,13 @@ public class Trap : MonoBehaviour
     {
     }
     
-    void OnTriggerEnter(Collider objectName)
+    void OnTriggerEnter(Collider other)
     {
-        if (objectName.gameObject.CompareTag("Enemy"))
+        if (other.gameObject.CompareTag("Enemy"))
         {
             // The enemy is moved onto the trap, and the trap is then hidden for as long as it
             // holds the enemy.
-            objectName.gameObject.transform.position = gameObject.transform.position;
+            other.gameObject.transform.position = gameObject.transform.position;
 
             // The speed is written on the type, not on the instance found in Start.
             Unit.speed = 0;
