@@ -23,7 +23,7 @@ public class SpawnEntities : MonoBehaviour
     public void SpawnPlayerInMaze()
     {
         // The world origin is the maze centre, because the maze is shifted by mazeOffset.
-        player = Instantiate(_playerPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+        player = Instantiate(_playerPrefab, Vector3.zero, Quaternion.identity);
         Instantiate(_startIndicatorPrefab, new Vector3(0, 3, 0), Quaternion.Euler(-90,0, 0));
 
         Debug.Log("Player spawned successfuly" + player?.ToString());
@@ -34,7 +34,7 @@ public class SpawnEntities : MonoBehaviour
 
         float posX, posZ;
         int randomIndex = 0;
-        Vector3 playerStart = new Vector3(0f, 0, 0f);
+        Vector3 playerStart = Vector3.zero;
         // Retries until the spot is more than 15 units from the origin, the player's start. The
         // loop only ends if such a cell has been generated.
         do{

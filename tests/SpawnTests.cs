@@ -25,9 +25,9 @@ public class SpawnTests
         Assert.Equal(new Vector3(2, 1, 0), traps[0]);
         Assert.Equal(4 / 2, traps.Length - 1);
         Assert.Equal(4 / 2, traps.Skip(1).Where(trap => OnCellCentre(trap, scene.Maze)).Distinct().Count());
-        Assert.Equal(new Vector3(0, 0, 0), scene.Player.transform.position);
+        Assert.Equal(Vector3.zero, scene.Player.transform.position);
         if (enableEnemy)
-            Assert.True(OnCellCentre(scene.Enemy.transform.position, scene.Maze) && Vector3.Distance(scene.Enemy.transform.position, new Vector3(0, 0, 0)) > 15);
+            Assert.True(OnCellCentre(scene.Enemy.transform.position, scene.Maze) && Vector3.Distance(scene.Enemy.transform.position, Vector3.zero) > 15);
         else
             Assert.Null(scene.Enemy);
 
@@ -50,7 +50,7 @@ public class SpawnTests
 
         GameScene.Enter(scene.Player, trap);
         Engine.Run(5.1f);
-        Assert.Equal(new Vector3(0, 0, 0), scene.Player.transform.position);
+        Assert.Equal(Vector3.zero, scene.Player.transform.position);
         Assert.Equal(speed, Unit.speed);
         Assert.True(trap.GetComponent<MeshRenderer>().enabled);
         Assert.Contains(trap.GetComponent<Trap>(), Object.FindObjectsOfType<Trap>());
